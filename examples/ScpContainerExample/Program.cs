@@ -6,10 +6,8 @@ if (args.Length < 2) {
   return 1;
 }
 
-var request = new SCPREQUEST(SCP_DATATYPE.REGISTRY_ACCESS) {
-  ScpData = new COMSET_REQMANAGER(RegBaseFunctions.RegQueryValue, args[0], args[1])
-};
-var query = (COMSET_REQMANAGER)request.ScpData;
+var query = new COMSET_REQMANAGER(RegBaseFunctions.RegQueryValue, args[0], args[1]);
+var request = new SCPREQUEST(SCP_DATATYPE.REGISTRY_ACCESS) { ScpData = query };
 Console.WriteLine($"data type: {request.ScpDataType}");
 Console.WriteLine($"function:  {query.regBaseFctName}");
 Console.WriteLine($"inputs:    {string.Join(", ", query.inputParams)}");
