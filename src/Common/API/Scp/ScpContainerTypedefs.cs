@@ -1,6 +1,4 @@
 using System;
-using System.Security.Permissions;
-using System.Threading;
 
 namespace Siemens.Common.ScpContainer
 {
